@@ -1053,7 +1053,7 @@ namespace ScheduleViewer
                 int n1 = input.LastIndexOf("{");
                 string strunorganized;
                 int n2 = input.LastIndexOf("}");
-                if (n2 == 0)
+                if (n2 == -1)
                 {
                     return functionReturnValue;
                 }
@@ -1622,12 +1622,10 @@ namespace ScheduleViewer
             if (CheckBox6.Checked)
             {
                 INIWrapper.WriteINIValue(inifile, "BarInfo", "UseCatColor", "True");
-                pub.gblShowLocationInBar = true;
             }
             else if (CheckBox6.Checked == false)
             {
                 INIWrapper.WriteINIValue(inifile, "BarInfo", "UseCatColor", "False");
-                pub.gblShowLocationInBar = false;
             }
             if (!bisLoading)
             {
@@ -1640,12 +1638,10 @@ namespace ScheduleViewer
             if (CheckBox7.Checked)
             {
                 INIWrapper.WriteINIValue(inifile, "Meetings", "HideDeclined", "True");
-                pub.gblShowLocationInBar = true;
             }
             else if (CheckBox7.Checked == false)
             {
                 INIWrapper.WriteINIValue(inifile, "Meetings", "HideDeclined", "False");
-                pub.gblShowLocationInBar = false;
             }
             if (!bisLoading)
             {
