@@ -16,8 +16,6 @@ namespace ScheduleViewer.Tests
     /// </summary>
     public class CalendarTests
     {
-        static readonly DateTime Monday = new DateTime(2026, 12, 14);
-
         [Fact]
         public void Test_credentials_reports_the_host_and_does_nothing_without_a_password()
         {

@@ -14,8 +14,6 @@ namespace ScheduleViewer.Tests
     /// </summary>
     public class ChartTests
     {
-        static readonly DateTime Monday = new DateTime(2026, 12, 14);
-
         [Fact]
         public void Hovering_a_bar_gives_its_row_its_information_and_the_tooltip_lines()
         {

@@ -21,6 +21,11 @@ namespace ScheduleViewer.Tests
         static readonly string testDir = AppDomain.CurrentDomain.BaseDirectory;
         static int nextPort = 20000 + DateTime.Now.Millisecond * 20;
 
+        /// <summary>
+        /// the first day of the example store's appointments
+        /// </summary>
+        public static readonly DateTime Monday = new DateTime(2026, 12, 14);
+
         public static string Config => Beside("config.ini");
 
         public static string Beside(string name)
