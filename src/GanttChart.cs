@@ -220,7 +220,7 @@ namespace ScheduleViewer
                 var info = bar.Value as BarInformation;
                 if (info != null)
                 {
-                    TextRenderer.DrawText(g, info.subject, rowTextFont, bounds, color.GetBrightness() < 0.5 ? Color.White : Color.Black,
+                    TextRenderer.DrawText(g, info.subject, rowTextFont, bounds, color.GetBrightness() <= 0.5 ? Color.White : Color.Black,
                         TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
                 }
             }
