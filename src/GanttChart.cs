@@ -261,18 +261,19 @@ namespace ScheduleViewer
         /// <summary>
         /// the tooltip's lines: the title, then ToolTipText; a line that starts with [b] is bold
         /// </summary>
-        IEnumerable<string> ToolTipLines()
+        List<(string Text, bool Bold)> ToolTipLines()
         {
-            return new[] { "[b]" + ToolTipTextTitle }.Concat(ToolTipText ?? new List<string>());
+            return new[] { "[b]" + ToolTipTextTitle }.Concat(ToolTipText ?? new List<string>())
+                .Select(line => line.StartsWith("[b]") ? (line.Substring(3), true) : (line, false)).ToList();
         }
 
         void ToolTip_Popup(object sender, PopupEventArgs e)
         {
+            List<(string Text, bool Bold)> lines = ToolTipLines();
             using (var bold = new Font(Font, FontStyle.Bold))
             {
-                e.ToolTipSize = new Size(
-                    ToolTipLines().Max(line => TextRenderer.MeasureText(line.StartsWith("[b]") ? line.Substring(3) : line, line.StartsWith("[b]") ? bold : Font).Width) + 8,
-                    ToolTipLines().Count() * bold.Height + 6);
+                e.ToolTipSize = new Size(lines.Max(line => TextRenderer.MeasureText(line.Text, line.Bold ? bold : Font).Width) + 8,
+                    lines.Count * bold.Height + 6);
             }
         }
 
@@ -283,10 +284,9 @@ namespace ScheduleViewer
             using (var bold = new Font(Font, FontStyle.Bold))
             {
                 int y = 3;
-                foreach (string line in ToolTipLines())
+                foreach ((string Text, bool Bold) line in ToolTipLines())
                 {
-                    bool isBold = line.StartsWith("[b]");
-                    TextRenderer.DrawText(e.Graphics, isBold ? line.Substring(3) : line, isBold ? bold : Font, new Point(4, y), SystemColors.InfoText);
+                    TextRenderer.DrawText(e.Graphics, line.Text, line.Bold ? bold : Font, new Point(4, y), SystemColors.InfoText);
                     y += bold.Height;
                 }
             }
