@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace ScheduleViewer
 {
     /// <summary>
-    /// draws the bars of each row against a time line that runs from FromDate to ToDate
+    /// draws the bars of each row against a time line that runs from FromDate to ToDate, or through ToDate's day for a range of days
     /// </summary>
     public class GanttChart : Control
     {
@@ -157,6 +157,16 @@ namespace ScheduleViewer
             }
         }
 
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            MouseOverRowText = "";
+            MouseOverRowValue = null;
+            barUnderMouse = null;
+            ToolTip.Hide(this);
+            Invalidate();
+            base.OnMouseLeave(e);
+        }
+
         int HeaderHeight()
         {
             return DateFont.Height + TimeFont.Height + 4;
@@ -172,21 +182,29 @@ namespace ScheduleViewer
         }
 
         /// <summary>
-        /// the place of a time on the time line, clipped to FromDate..ToDate
+        /// where the time line ends: ToDate, or the end of ToDate's day when the range is one day or more
+        /// </summary>
+        DateTime TimeLineEnd()
+        {
+            return ToDate - FromDate >= TimeSpan.FromDays(1) ? ToDate.Date.AddDays(1) : ToDate;
+        }
+
+        /// <summary>
+        /// the place of a time on the time line, clipped to FromDate..TimeLineEnd()
         /// </summary>
         int XOf(DateTime time)
         {
-            double span = (ToDate - FromDate).TotalMinutes;
+            double span = (TimeLineEnd() - FromDate).TotalMinutes;
             double share = span <= 0 ? 0 : (time - FromDate).TotalMinutes / span;
             return LabelWidth() + (int)Math.Round(Math.Max(0, Math.Min(1, share)) * (Width - LabelWidth() - 1));
         }
 
         /// <summary>
-        /// where the bar is drawn; empty when it lies outside FromDate..ToDate or above the first visible row
+        /// where the bar is drawn; empty when it lies outside FromDate..TimeLineEnd() or above the first visible row
         /// </summary>
         Rectangle BarBounds(ChartBar bar)
         {
-            if (bar.ToTime <= FromDate || bar.FromTime >= ToDate || bar.RowIndex < firstVisibleRow)
+            if (bar.ToTime <= FromDate || bar.FromTime >= TimeLineEnd() || bar.RowIndex < firstVisibleRow)
             {
                 return Rectangle.Empty;
             }
@@ -233,11 +251,12 @@ namespace ScheduleViewer
         {
             int top = HeaderHeight();
             g.DrawLine(GridColor, 0, top - 1, Width, top - 1);
-            if (ToDate <= FromDate)
+            DateTime end = TimeLineEnd();
+            if (end <= FromDate)
             {
                 return;
             }
-            double pixelsPerHour = (Width - LabelWidth()) / (ToDate - FromDate).TotalHours;
+            double pixelsPerHour = (Width - LabelWidth()) / (end - FromDate).TotalHours;
             int step = hourSteps.FirstOrDefault(hours => hours * pixelsPerHour >= 60);
             if (step == 0)
             {
@@ -245,7 +264,7 @@ namespace ScheduleViewer
             }
             DateTime tick = FromDate.Date.AddHours(Math.Ceiling((FromDate - FromDate.Date).TotalHours / step) * step);
             DateTime lastDate = DateTime.MinValue;
-            for (; tick <= ToDate; tick = tick.AddHours(step))
+            for (; tick <= end; tick = tick.AddHours(step))
             {
                 int x = XOf(tick);
                 g.DrawLine(GridColor, x, DateFont.Height, x, Height);

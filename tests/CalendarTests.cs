@@ -173,7 +173,12 @@ namespace ScheduleViewer.Tests
                 Get<ListBox>(form, "ListBox1").SelectedIndex = 0;
                 Get<MonthCalendar>(form, "MonthCalendar1").SelectionRange = new SelectionRange(Monday, Monday.AddDays(1));
                 Assert.Equal(Monday, Get<GanttChart>(form, "GanttChart1").FromDate);
-                Assert.Equal(new[] { Monday, Monday.AddDays(1) }, Bars(form).Select(b => b.FromTime.Date).Distinct().OrderBy(d => d));
+                List<BarInformation> bars = Bars(form);
+                Assert.Equal(new[] { Monday, Monday.AddDays(1) }, bars.Select(b => b.FromTime.Date).Distinct().OrderBy(d => d));
+                Rectangle[] bounds = Bounds(Get<GanttChart>(form, "GanttChart1"));
+                Rectangle lastDay = bounds[bars.FindIndex(b => b.FromTime.Date == Monday.AddDays(1))];
+                Assert.False(lastDay.IsEmpty);
+                Assert.All(bounds.Where((r, i) => bars[i].FromTime.Date == Monday), r => Assert.True(r.Right <= lastDay.Left));
             }
         }
 

@@ -33,6 +33,11 @@ namespace ScheduleViewer.Tests
                     "To " + Monday.ToLongDateString() + " - 10:30",
                     "[b]Budget review {bob-A|carol-D|dave-T|erin-U}"
                 }, chart.ToolTipText);
+                Hover(chart, Centre(chart, b => b.HoverColor == Color.Khaki));
+                Assert.True(Drawn(chart, Color.Khaki));
+                Call(chart, "OnMouseLeave", EventArgs.Empty);
+                Assert.Null(chart.MouseOverRowValue);
+                Assert.False(Drawn(chart, Color.Khaki));
             }
         }
 
@@ -66,6 +71,22 @@ namespace ScheduleViewer.Tests
                 Assert.True(Bounds(chart)[0].IsEmpty);
                 PressKey(form, Keys.Prior);
                 Assert.Equal(0, Get<int>(chart, "firstVisibleRow"));
+            }
+        }
+
+        /// <summary>
+        /// whether any of the chart's bars is drawn with a pixel of the colour
+        /// </summary>
+        static bool Drawn(GanttChart chart, Color colour)
+        {
+            using (var image = new Bitmap(chart.Width, chart.Height))
+            {
+                using (Graphics g = Graphics.FromImage(image))
+                {
+                    Call(chart, "Draw", g);
+                }
+                return Bounds(chart).Any(r => Enumerable.Range(r.Left, r.Width).Any(x =>
+                    Enumerable.Range(r.Top, r.Height).Any(y => image.GetPixel(x, y).ToArgb() == colour.ToArgb())));
             }
         }
 
