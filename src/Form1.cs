@@ -156,6 +156,10 @@ namespace ScheduleViewer
             RichTextBox3.BackColor = Color.DarkGray;
             RichTextBox4.BackColor = Color.LightBlue;
 
+            if (INIWrapper.GetINIValue(inifile, "ExchangeServer", "Version") == "2007")
+            {
+                CheckBox1.Checked = true;
+            }
             if (INIWrapper.GetINIValue(inifile, "AutoRefresh", "Selected") == "True")
             {
                 CheckBox2.Checked = true;
@@ -238,11 +242,13 @@ namespace ScheduleViewer
             {
                 INIWrapper.WriteINIValue(inifile, "ExchangeServer", "Version", "2007");
                 ServerVersion = "2007";
+                service = new ExchangeService(Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2007_SP1);
             }
             else if (CheckBox1.Checked == false)
             {
                 INIWrapper.WriteINIValue(inifile, "ExchangeServer", "Version", "2010");
                 ServerVersion = "2010";
+                service = new ExchangeService(Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2010);
             }
         }
 
@@ -256,13 +262,11 @@ namespace ScheduleViewer
             if (boolIgnoreCert == true)
                 return true;
 
-            // Validation failed, now we want to ignore name mismatch and chain errors. If
-            // there are any other types of errors, chain fails
+            // Validation failed: chain errors, name mismatch and any other errors fail
             if ((sslPolicyErrors & System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors) ==
                 System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors)
             {
-                // Chain errors are only ignored for self-signed certificates. We determine that by
-                // the fact that subject equals issuer
+                // Self-signed certificates are recognised by the fact that subject equals issuer
                 if (chain != null && chain.ChainStatus != null)
                 {
                     foreach (System.Security.Cryptography.X509Certificates.X509ChainStatus status in chain.ChainStatus)
@@ -270,8 +274,8 @@ namespace ScheduleViewer
                         if (certificate.Subject == certificate.Issuer
                             && status.Status == System.Security.Cryptography.X509Certificates.X509ChainStatusFlags.UntrustedRoot)
                         {
-                            // Self-signed certificates with an untrusted root are valid.
-                            continue;
+                            // Self-signed certificates with an untrusted root are invalid too.
+                            return false;
                         }
                         else
                         {
@@ -282,9 +286,9 @@ namespace ScheduleViewer
                         }
                     }
                 }
-                // Chain errors are ignored, if any other errors encountered, they won't be ignored
-                // and certificate validation will fail 
-                return true;
+                // A chain that could not be checked, or a chain error together with a name
+                // mismatch, fails as well
+                return false;
             }
             else
             {
@@ -618,7 +622,8 @@ namespace ScheduleViewer
 
             if (!impersonateUser(EmailAddress, Password))
             {
-                throw new Exception("logon error error  for " + EmailAddress);
+                this.Cursor = Cursors.Default;
+                return null;
             }
 
             if (ListBox1.SelectedIndex == -1)
@@ -632,6 +637,11 @@ namespace ScheduleViewer
             var gcFolder = FindPublicFolder(service, Conversions.ToString(ListBox1.SelectedItem));
             GanttChart1.RemoveBars();
             GanttChart1.ResetText();
+            if (gcFolder == null)
+            {
+                this.Cursor = Cursors.Default;
+                return null;
+            }
 
             UserIndexList.Clear();
             Usercounter = 0;
@@ -929,6 +939,10 @@ namespace ScheduleViewer
                             hideUser = false;
                         }
                     }
+                    else
+                    {
+                        counter = counter + 1;
+                    }
                     if (BundleUsersTextFileExists())
                     {
                         AddtoBundledUsersFile(tmpRowText);
@@ -1005,6 +1019,10 @@ namespace ScheduleViewer
                                 binfo.subject));
                     }
                 }
+                else
+                {
+                    arrBundledUsernames.Add(binfo);
+                }
             }
             // NOW SORT THE TEMP BUNDLED VALUES
             arrBundledUsernames.Sort((p1, p2) => p1.Index.CompareTo(p2.Index));
@@ -1053,7 +1071,7 @@ namespace ScheduleViewer
                 int n1 = input.LastIndexOf("{");
                 string strunorganized;
                 int n2 = input.LastIndexOf("}");
-                if (n2 == -1)
+                if (n2 < n1)
                 {
                     return functionReturnValue;
                 }
@@ -1285,7 +1303,7 @@ namespace ScheduleViewer
                     while (fs2.Peek() != -1)
                     {
                         string str = fs2.ReadLine();
-                        if (Strings.InStr(str, Username) != 0)
+                        if (Strings.InStr(str, Username + "=") == 1)
                         {
                             fs2.Close();
                             fsr.Close();
@@ -1314,7 +1332,7 @@ namespace ScheduleViewer
                     while (fs2.Peek() != -1)
                     {
                         string str = fs2.ReadLine();
-                        if (Strings.InStr(str, username) != 0)
+                        if (Strings.InStr(str, username + "=") == 1)
                         {
                             if (Strings.InStr(str, "HIDE") != 0)
                             {
@@ -1360,7 +1378,7 @@ namespace ScheduleViewer
                 StreamWriter sw = new StreamWriter(fs);
 
                 // replace the string
-                str = Strings.Replace(str, username + "=SHOW", username + "=HIDE", 1, -1, CompareMethod.Binary);
+                str = Strings.Mid(Strings.Replace("\n" + str, "\n" + username + "=SHOW", "\n" + username + "=HIDE", 1, -1, CompareMethod.Binary), 2);
                 // write the result and close the file
                 sw.Write(str);
                 sw.Close();

@@ -4,6 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -23,12 +26,33 @@ namespace ScheduleViewer.Tests
             {
                 Click(form, "Button2_Click");
                 Assert.Equal("Logged on successfully to localhost", Get<TextBox>(form, "Feedback").Text);
+                RemoteCertificateValidationCallback validate = ServicePointManager.ServerCertificateValidationCallback;
+                Assert.True(validate(null, SelfSigned(), null, SslPolicyErrors.None));
+                var chain = new X509Chain();
+                chain.Build(SelfSigned());
+                Assert.False(validate(null, SelfSigned(), chain, SslPolicyErrors.RemoteCertificateChainErrors));
+                Assert.False(validate(null, SelfSigned(), null, SslPolicyErrors.RemoteCertificateChainErrors | SslPolicyErrors.RemoteCertificateNameMismatch));
             }
             using (Form1 form = Start("[User]", "EmailAddress=admin@example.com"))
             {
                 Click(form, "Button2_Click");
                 Assert.Equal("", Get<TextBox>(form, "Feedback").Text);
             }
+        }
+
+        /// <summary>
+        /// a self-signed certificate for CN=localhost
+        /// </summary>
+        static X509Certificate2 SelfSigned()
+        {
+            return new X509Certificate2(Convert.FromBase64String(""
+            + "MIICBjCCAW+gAwIBAgIUa7HGD2uCDk2I9ZClCR3WlXcHEegwDQYJKoZIhvcNAQELBQAwFDESMBAGA1UEAwwJbG9jYWxob3N0MCAX"
+            + "DTI2MTIxNTAyMzU0NFoYDzIxMjYxMTIxMDIzNTQ0WjAUMRIwEAYDVQQDDAlsb2NhbGhvc3QwgZ8wDQYJKoZIhvcNAQEBBQADgY0A"
+            + "MIGJAoGBAPtpGUPNPVrvni3SF26/nH+qtDDeNzj3D6P6rVR6/ydTqfj3RzohhDQ+psMfsr5so3iNFL7ydw3PllW4GLSMxTEOtleH"
+            + "lXPmdyOuv/PaXJ3UZPswmNoxYgAgveWvwvmRbUMW5EcjvWpugBp1O2rRWje4SoPLSag4EIHGp1MxCOorAgMBAAGjUzBRMB0GA1Ud"
+            + "DgQWBBQRzH63jcBupyBMhkRLfbOOzDwgAjAfBgNVHSMEGDAWgBQRzH63jcBupyBMhkRLfbOOzDwgAjAPBgNVHRMBAf8EBTADAQH/"
+            + "MA0GCSqGSIb3DQEBCwUAA4GBAMB7vfHE56TpGLj539b0Pc+5S+oD651U1rLcDvHPxd3NdrDWUWxeKQ9AFIYlIXWLv+dO6Da99QLK"
+            + "NaAIt8z8qGKULvL9NWi95FXLn+7pgQA7cwQv3HqJCyeaxCKb9q2S5dMDQSfLziekw6en+GkiiK2MNaeyW/sNYZ7/RsI1W/sK"));
         }
 
         [Fact]
@@ -125,14 +149,34 @@ namespace ScheduleViewer.Tests
             }
         }
 
-        [Fact]
-        public void A_subject_with_an_opening_brace_only_still_shows_its_owner()
+        [Theory]
+        [InlineData("[bob] budget {draft")]
+        [InlineData("[bob] budget {carol-A} v2 {draft")]
+        public void A_subject_with_an_opening_brace_only_still_shows_its_owner(string subject)
         {
-            using (Form1 form = StartWithStaff(StartServer(), Monday.AddDays(2)))
+            string url = StartServer(store => store.Descendants("appointment").Single(a => ((string)a.Attribute("subject")).StartsWith("[bob] budget"))
+                .SetAttributeValue("subject", subject));
+            using (Form1 form = StartWithStaff(url, Monday.AddDays(2)))
             {
                 ShowCalendar(form);
                 Assert.Equal(new[] { "bob", "erin" }, Bars(form).Select(b => b.RowText).OrderBy(n => n));
                 Assert.Equal(Color.WhiteSmoke, Bars(form).Single(b => b.RowText == "erin").Color);
+            }
+        }
+
+        [Fact]
+        public void A_failed_logon_or_a_calendar_not_found_leaves_an_empty_chart_and_the_normal_cursor()
+        {
+            using (Form1 form = StartWithStaff(StartServer(), Monday))
+            {
+                ShowCalendar(form);
+                INIWrapper.WriteINIValue(Config, "User", "Password", "wrong");
+                Assert.Contains("401", Assert.Single(AnswerMessageBoxes(() => ShowCalendar(form))));
+                Assert.Empty(Bars(form));
+                Assert.Equal(Cursors.Default, form.Cursor);
+                INIWrapper.WriteINIValue(Config, "Override", "ManualURL", "");
+                Assert.StartsWith("Logon error", Assert.Single(AnswerMessageBoxes(() => ShowCalendar(form))));
+                Assert.Equal(Cursors.Default, form.Cursor);
             }
         }
 
@@ -162,6 +206,28 @@ namespace ScheduleViewer.Tests
                 Assert.Equal(Color.DarkGray, bundled.Color);
                 Assert.Equal(bars.First(b => b.RowText == "dave").Index, bundled.Index);
                 Assert.Contains("alice=", File.ReadAllLines(Beside("BundleUsers.txt")));
+            }
+        }
+
+        [Fact]
+        public void Users_txt_and_BundleUsers_txt_that_cannot_be_created_leave_each_user_on_a_row()
+        {
+            using (Form1 form = StartWithStaff(StartServer(), Monday))
+            {
+                Directory.CreateDirectory(Beside("Users.txt"));
+                Directory.CreateDirectory(Beside("BundleUsers.txt"));
+                try
+                {
+                    Assert.NotEmpty(AnswerMessageBoxes(() => ShowCalendar(form)));
+                }
+                finally
+                {
+                    Directory.Delete(Beside("Users.txt"));
+                    Directory.Delete(Beside("BundleUsers.txt"));
+                }
+                List<BarInformation> bars = Bars(form);
+                Assert.Equal(new[] { "alice", "bob", "carol", "dave", "erin" }, bars.Select(b => b.RowText).Distinct().OrderBy(n => n));
+                Assert.Equal(5, bars.Select(b => b.Index).Distinct().Count());
             }
         }
 

@@ -73,6 +73,12 @@ namespace ScheduleViewer.Tests
                 Get<CheckBox>(form, "CheckBox1").Checked = false;
                 Assert.Equal("2010", INIWrapper.GetINIValue(Config, "ExchangeServer", "Version"));
             }
+            INIWrapper.WriteINIValue(Config, "ExchangeServer", "Version", "2007");
+            using (Form1 form = Show())
+            {
+                Assert.True(Get<CheckBox>(form, "CheckBox1").Checked);
+                Assert.Equal("Exchange2007_SP1", Get<object>(Get<object>(form, "service"), "requestedServerVersion").ToString());
+            }
         }
 
         [Fact]
