@@ -27,11 +27,12 @@ namespace ScheduleViewer.Tests
                 Click(form, "Button2_Click");
                 Assert.Equal("Logged on successfully to localhost", Get<TextBox>(form, "Feedback").Text);
                 RemoteCertificateValidationCallback validate = ServicePointManager.ServerCertificateValidationCallback;
-                Assert.True(validate(null, SelfSigned(), null, SslPolicyErrors.None));
+                X509Certificate2 certificate = SelfSigned();
+                Assert.True(validate(null, certificate, null, SslPolicyErrors.None));
                 var chain = new X509Chain();
-                chain.Build(SelfSigned());
-                Assert.False(validate(null, SelfSigned(), chain, SslPolicyErrors.RemoteCertificateChainErrors));
-                Assert.False(validate(null, SelfSigned(), null, SslPolicyErrors.RemoteCertificateChainErrors | SslPolicyErrors.RemoteCertificateNameMismatch));
+                chain.Build(certificate);
+                Assert.False(validate(null, certificate, chain, SslPolicyErrors.RemoteCertificateChainErrors));
+                Assert.False(validate(null, certificate, null, SslPolicyErrors.RemoteCertificateChainErrors | SslPolicyErrors.RemoteCertificateNameMismatch));
             }
             using (Form1 form = Start("[User]", "EmailAddress=admin@example.com"))
             {
