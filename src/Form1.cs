@@ -656,14 +656,14 @@ namespace ScheduleViewer
 
             passDate = MonthCalendar1.SelectionRange.Start.Date;
             passDate1 = MonthCalendar1.SelectionRange.End.Date;
-            bool isOneDay = false;
+            bool isSeveralDays = false;
             if (DateTime.Compare(passDate, passDate1) == 0)
             {
-                isOneDay = false;
+                isSeveralDays = false;
             }
             else
             {
-                isOneDay = true;
+                isSeveralDays = true;
             }
             if (decimal.Compare(NumericUpDown2.Value, 0) == 0)
             {
@@ -674,7 +674,7 @@ namespace ScheduleViewer
                 NumericUpDown3.Value = 10;
             }
 
-            if (!isOneDay)
+            if (!isSeveralDays)
             {
                 passDate1 = passDate1.AddHours(Convert.ToDouble(NumericUpDown2.Value));
                 passDate = passDate.AddHours(Convert.ToDouble(NumericUpDown1.Value));
@@ -698,7 +698,7 @@ namespace ScheduleViewer
 
             CalendarView cView = new CalendarView(passDate, passDate1);
 
-            if (!isOneDay)
+            if (!isSeveralDays)
             {
                 cView.StartDate = passDate;
                 cView.EndDate = passDate1;
