@@ -497,7 +497,7 @@ namespace ScheduleViewer {
 			//GanttChart1
 			//
 			this.GanttChart1.AllowManualEditBar = false;
-			this.GanttChart1.Anchor = (System.Windows.Forms.AnchorStyles)System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.GanttChart1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			this.GanttChart1.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
 			this.GanttChart1.ContextMenuStrip = this.ContextMenuStrip1;
 			this.GanttChart1.DateFont = new System.Drawing.Font("Verdana", 8F);

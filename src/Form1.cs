@@ -64,7 +64,7 @@ namespace ScheduleViewer
             }
             catch (Exception ex)
             {
-                Interaction.MsgBox("problem reading account properties\n" + ex.Message.ToString());
+                Interaction.MsgBox("problem reading account properties\n" + ex.Message);
             }
 
             try
@@ -93,14 +93,14 @@ namespace ScheduleViewer
                 {
                     service.AutodiscoverUrl(EmailAddress);
                 }
-                Feedback.Text = "Logged on successfully to " + service.Url.Host.ToString();
+                Feedback.Text = "Logged on successfully to " + service.Url.Host;
                 Feedback.Refresh();
                 System.Threading.Thread.Sleep(1000);
                 Feedback.Visible = false;
             }
             catch (Exception ex)
             {
-                Interaction.MsgBox("problem using account\n" + ex.Message.ToString());
+                Interaction.MsgBox("problem using account\n" + ex.Message);
                 Feedback.Visible = false;
             }
         }
@@ -415,8 +415,7 @@ namespace ScheduleViewer
 
             try
             {
-                string FolderName = FolderPath;
-                Microsoft.Exchange.WebServices.Data.Folder folder = default(Microsoft.Exchange.WebServices.Data.Folder);
+                Microsoft.Exchange.WebServices.Data.Folder folder;
 
                 if (INIWrapper.GetINIValue(inifile, "GcadminCalendarIsGcroot", "Value") == "True")
                 {
@@ -426,7 +425,7 @@ namespace ScheduleViewer
                 {
                     folder = Folder.Bind(service, WellKnownFolderName.PublicFoldersRoot);
                 }
-                string[] folderNames = FolderName.Split('/');
+                string[] folderNames = FolderPath.Split('/');
                 Folder resultFolder = folder;
                 for (int i = 1; i <= folderNames.Length - 1; i++)
                 {
@@ -617,7 +616,7 @@ namespace ScheduleViewer
             }
             catch (Exception ex)
             {
-                Interaction.MsgBox("problem reading  account properties\n" + ex.Message.ToString());
+                Interaction.MsgBox("problem reading  account properties\n" + ex.Message);
             }
 
             if (!impersonateUser(EmailAddress, Password))
@@ -649,8 +648,6 @@ namespace ScheduleViewer
 
             DateTime passDate;
             DateTime passDate1;
-            passDate = new DateTime();
-            passDate1 = new DateTime();
 
 
 
@@ -705,8 +702,8 @@ namespace ScheduleViewer
             }
             else
             {
-                cView.StartDate = passDate.AddHours(Convert.ToDouble(NumericUpDown1.Value.ToString()));
-                cView.EndDate = passDate1.AddHours(Convert.ToDouble(NumericUpDown2.Value.ToString()));
+                cView.StartDate = passDate.AddHours(Convert.ToDouble(NumericUpDown1.Value));
+                cView.EndDate = passDate1.AddHours(Convert.ToDouble(NumericUpDown2.Value));
             }
 
             var unFilteredAppointments = new List<BarInformation>();
@@ -761,22 +758,20 @@ namespace ScheduleViewer
                     if (CheckBox6.Checked && appointment.Categories.Count > 0)
                     {
                         string ss = appointment.Categories[0];
-                        var clr = CatColor(service, false, "", 0, true, ss, false);
-                        c1 = clr;
+                        c1 = CatColor(service, false, "", 0, true, ss, false);
                     }
 
                     // retrieve the location of the meeting
-                    var apt = appointment;
-                    location = apt.Location;
+                    location = appointment.Location;
                     // start analyzing the subject of the meeting (description of the appointment) IF NO BODY IS PRESENT
-                    if (Strings.InStr(apt.Subject, "]") > 0)
+                    if (Strings.InStr(appointment.Subject, "]") > 0)
                     {
                         int n1 = 0;
                         int n2 = 0;
 
-                        n1 = Strings.InStr(apt.Subject, "]");
-                        n2 = Strings.InStr(apt.Subject, "[");
-                        loc = Strings.Mid(apt.Subject, n1 + 1);
+                        n1 = Strings.InStr(appointment.Subject, "]");
+                        n2 = Strings.InStr(appointment.Subject, "[");
+                        loc = Strings.Mid(appointment.Subject, n1 + 1);
                         if (pub.gblShowLocationInBar & pub.gblShowSubjectInBar)
                         {
                             loc = location + " " + loc;
@@ -785,8 +780,8 @@ namespace ScheduleViewer
                         {
                             loc = location;
                         }
-                        subject = Strings.Mid(apt.Subject, n1 + 1);
-                        myusername = Strings.Mid(apt.Subject, n2 + 1, n1 - 1 - n2);
+                        subject = Strings.Mid(appointment.Subject, n1 + 1);
+                        myusername = Strings.Mid(appointment.Subject, n2 + 1, n1 - 1 - n2);
                         myusername = Strings.LCase(myusername);
 
                         if (!UserIndexList.ContainsKey(myusername))
@@ -800,7 +795,7 @@ namespace ScheduleViewer
                         //
                         var arrnames = new ArrayList();
                         // if the subject has the list of users... 
-                        if (Strings.Len(apt.Subject) > 253)
+                        if (Strings.Len(appointment.Subject) > 253)
                         {
                             // load the appointment so its body is available
                             appointment.Load();
@@ -808,7 +803,7 @@ namespace ScheduleViewer
                         }
                         else
                         {
-                            arrnames = extractusername(apt.Subject);
+                            arrnames = extractusername(appointment.Subject);
                         }
 
                         if ((arrnames != null))
@@ -880,7 +875,6 @@ namespace ScheduleViewer
                             }
                         }
                     }
-                    apt = null;
                     if (Strings.Len(myusername) > 0 & Strings.InStr(myusername, " ") == 0)
                     {
                         int useridx = 0;
@@ -1062,9 +1056,7 @@ namespace ScheduleViewer
             // result: function returns an arraylist with every item between the last pair of braces,
             // separated by the "|" char. Every user name found is added to the user index list.
 
-            ArrayList functionReturnValue = default(ArrayList);
             var arrnames = new ArrayList();
-            functionReturnValue = null;
 
             if (Strings.InStr(input, "{") != 0)
             {
@@ -1073,13 +1065,12 @@ namespace ScheduleViewer
                 int n2 = input.LastIndexOf("}");
                 if (n2 < n1)
                 {
-                    return functionReturnValue;
+                    return null;
                 }
                 strunorganized = Strings.Mid(input, n1 + 1, (n2 - n1) + 1);
                 // now we have the bunny
-                string[] tmp = new string[25];
-                tmp = Strings.Split(strunorganized, "|", -1, CompareMethod.Binary);
-                for (int i = 0; i <= Conversion.Int(Information.UBound(tmp, 1)); i++)
+                string[] tmp = Strings.Split(strunorganized, "|", -1, CompareMethod.Binary);
+                for (int i = 0; i <= Information.UBound(tmp, 1); i++)
                 {
                     string s1;
                     string s2;
@@ -1104,30 +1095,24 @@ namespace ScheduleViewer
                     }
                 }
             }
-            else
-            {
-                functionReturnValue = null;
-            }
-            functionReturnValue = arrnames;
-            return functionReturnValue;
+            return arrnames;
         }
 
         private void GanttChart1_MouseMove(object sender, MouseEventArgs e)
         {
             try
             {
-                var ctrlloc = GanttChart1;
                 // add tooltip info in the Gantkerrels
-                if (ctrlloc.MouseOverRowText != null)
+                if (GanttChart1.MouseOverRowText != null)
                 {
-                    if (ctrlloc.MouseOverRowText.Length > 0)
+                    if (GanttChart1.MouseOverRowText.Length > 0)
                     {
-                        lastTextUnderMouse = ctrlloc.MouseOverRowText;
+                        lastTextUnderMouse = GanttChart1.MouseOverRowText;
                     }
                     var str = new List<string>();
-                    if (ctrlloc.MouseOverRowText.Length > 0)
+                    if (GanttChart1.MouseOverRowText.Length > 0)
                     {
-                        BarInformation grbinfo = (BarInformation)ctrlloc.MouseOverRowValue;
+                        BarInformation grbinfo = (BarInformation)GanttChart1.MouseOverRowValue;
                         int omousex, omousey;
                         omousex = MousePosition.X;
                         omousey = MousePosition.Y;
@@ -1135,17 +1120,17 @@ namespace ScheduleViewer
                         System.Threading.Thread.Sleep(150);
                         if (MousePosition.X > (omousex + 4) | MousePosition.X < (omousex - 4))
                         {
-                            ctrlloc.ToolTip.Active = false;
+                            GanttChart1.ToolTip.Active = false;
                             return;
                         }
 
-                        ctrlloc.ToolTip.Active = true;
+                        GanttChart1.ToolTip.Active = true;
                         if (MousePosition.Y > (omousey + 4) | MousePosition.Y < (omousey - 4))
                         {
-                            ctrlloc.ToolTip.Active = false;
+                            GanttChart1.ToolTip.Active = false;
                             return;
                         }
-                        ctrlloc.ToolTip.Active = true;
+                        GanttChart1.ToolTip.Active = true;
                         str.Add("[b]Date:");
                         str.Add("From " + grbinfo.FromTime.ToLongDateString() + " - " + grbinfo.FromTime.ToString("HH:mm"));
                         str.Add("To " + grbinfo.ToTime.ToLongDateString() + " - " + grbinfo.ToTime.ToString("HH:mm"));
@@ -1156,8 +1141,8 @@ namespace ScheduleViewer
                         str.Add("");
                     }
 
-                    ctrlloc.ToolTipTextTitle = ctrlloc.MouseOverRowText;
-                    ctrlloc.ToolTipText = str;
+                    GanttChart1.ToolTipTextTitle = GanttChart1.MouseOverRowText;
+                    GanttChart1.ToolTipText = str;
                 }
             }
             catch (Exception ex)
@@ -1811,11 +1796,10 @@ namespace ScheduleViewer
             try
             {
                 Microsoft.Exchange.WebServices.Data.UserConfiguration catConfig = UserConfiguration.Bind(service, "CategoryList", Microsoft.Exchange.WebServices.Data.WellKnownFolderName.Calendar, UserConfigurationProperties.All);
-                MasterCategoryList catList = default(MasterCategoryList);
                 MemoryStream stream = new MemoryStream(catConfig.XmlData);
                 stream.Position = 0;
                 StreamReader reader = new StreamReader(stream);
-                catList = MasterCategoryList.Load(reader);
+                MasterCategoryList catList = MasterCategoryList.Load(reader);
 
 
                 if (getVal)
@@ -1880,8 +1864,6 @@ namespace ScheduleViewer
 
         public Color ConvertToColor(string strColor)
         {
-            Color functionReturnValue = default(Color);
-
             string str = strColor;
             if (Strings.StrComp(str, "1", Microsoft.VisualBasic.CompareMethod.Binary) == 0)
             {
@@ -1897,8 +1879,7 @@ namespace ScheduleViewer
             }
             else if (Strings.StrComp(str, "4", Microsoft.VisualBasic.CompareMethod.Binary) == 0)
             {
-                functionReturnValue = Color.Yellow;
-                return functionReturnValue;
+                return Color.Yellow;
             }
             else if (Strings.StrComp(str, "5", Microsoft.VisualBasic.CompareMethod.Binary) == 0)
             {
