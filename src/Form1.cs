@@ -80,7 +80,6 @@ namespace ScheduleViewer
                 {
                     service = new ExchangeService(Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2010);
                 }
-                Microsoft.Exchange.WebServices.Autodiscover.AutodiscoverService myService = new Microsoft.Exchange.WebServices.Autodiscover.AutodiscoverService();
                 service.Credentials = new WebCredentials(EmailAddress, Password);
                 ServicePointManager.ServerCertificateValidationCallback = ValidateCertificate;
 
@@ -312,7 +311,6 @@ namespace ScheduleViewer
                 Feedback.Refresh();
 
 
-                Microsoft.Exchange.WebServices.Autodiscover.AutodiscoverService myService = new Microsoft.Exchange.WebServices.Autodiscover.AutodiscoverService();
                 service.Credentials = new WebCredentials(email, password);
                 ServicePointManager.ServerCertificateValidationCallback = ValidateCertificate;
 
@@ -358,7 +356,6 @@ namespace ScheduleViewer
                     service = new ExchangeService(Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2007_SP1);
                 }
 
-                Microsoft.Exchange.WebServices.Autodiscover.AutodiscoverService myService = new Microsoft.Exchange.WebServices.Autodiscover.AutodiscoverService();
                 service.Credentials = new WebCredentials(gcadminemail, gcadminpass);
                 ServicePointManager.ServerCertificateValidationCallback = ValidateCertificate;
                 string strForceExchangeURL = INIWrapper.GetINIValue(inifile, "Override", "ManualURL");

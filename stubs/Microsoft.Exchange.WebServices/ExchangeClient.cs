@@ -10,13 +10,6 @@ using System.Net;
 using System.Text;
 using System.Xml.Linq;
 
-namespace Microsoft.Exchange.WebServices.Autodiscover
-{
-    public class AutodiscoverService
-    {
-    }
-}
-
 namespace Microsoft.Exchange.WebServices.Data
 {
     public enum ExchangeVersion { Exchange2007_SP1, Exchange2010 }
