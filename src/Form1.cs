@@ -261,40 +261,9 @@ namespace ScheduleViewer
             if (boolIgnoreCert == true)
                 return true;
 
-            // Validation failed: chain errors, name mismatch and any other errors fail
-            if ((sslPolicyErrors & System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors) ==
-                System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors)
-            {
-                // Self-signed certificates are recognised by the fact that subject equals issuer
-                if (chain != null && chain.ChainStatus != null)
-                {
-                    foreach (System.Security.Cryptography.X509Certificates.X509ChainStatus status in chain.ChainStatus)
-                    {
-                        if (certificate.Subject == certificate.Issuer
-                            && status.Status == System.Security.Cryptography.X509Certificates.X509ChainStatusFlags.UntrustedRoot)
-                        {
-                            // Self-signed certificates with an untrusted root are invalid too.
-                            return false;
-                        }
-                        else
-                        {
-                            if (status.Status != System.Security.Cryptography.X509Certificates.X509ChainStatusFlags.NoError)
-                                // If there are any other errors in the certificate chain, the certificate is invalid,
-                                // so the method returns false.
-                                return false;
-                        }
-                    }
-                }
-                // A chain that could not be checked, or a chain error together with a name
-                // mismatch, fails as well
-                return false;
-            }
-            else
-            {
-                // There are errors encoutered that are not errors in the chain, so the
-                // validation fails.
-                return false;
-            }
+            // Validation failed: chain errors (self-signed certificates included), name mismatch
+            // and any other errors fail
+            return false;
         }
         /// <summary>
         /// sets the credentials and the Exchange URL of the service for the given account
